@@ -38,9 +38,7 @@ namespace melsaBex
                     string exec = xi.Attributes[ "exec" ].Value;
                     if ( string.IsNullOrEmpty( exec ) )
                     {
-                        // This leaves Main itself, so no entry after the first empty exec is ever
-                        // started.
-                        return;
+                        continue;
                     }
                     string cmd = xi.Attributes[ "cmd" ].Value;
                     Common.ProcessExecute( exec, cmd, -1 );
