@@ -35,7 +35,7 @@ namespace melsaBex
                 XmlNode xn = cfg.SelectSingleNode( @"/list" );
                 foreach ( XmlNode xi in xn.ChildNodes )
                 {
-                    string exec = xi.Attributes[ "exec" ].Value;
+                    string exec = xi.Attributes?[ "exec" ].Value;
                     if ( string.IsNullOrEmpty( exec ) )
                     {
                         continue;

@@ -17,7 +17,7 @@ run single "$(e touch "$t/b")"
 kill $! && wait $! 2> /dev/null
 check single ! -e "$t/b"
 
-run blank "$(e "" "")$(e touch "$t/c")"
+run blank "<!-- -->$(e "" "")$(e touch "$t/c")"
 check blank -f "$t/c"
 
 run nocmd "$(e touch "$t/d1")<e exec=\"touch\"/>$(e touch "$t/d2")"
